@@ -77,13 +77,12 @@ namespace PR04
             Console.WriteLine("Введите ключевое слово: ");
             string key = Console.ReadLine();
             List<List<char>> table1 = new List<List<char>>();
-            // Integer division happens before the conversion, so the row count is rounded down.
-            // For example, 14 code letters with a 4-letter key give 3 rows, and the last 2 letters
-            // are not placed.
-            for (int j = 0; j < Math.Round(Convert.ToDecimal(code.Length / key.Length), 0); j++)
+            // The row count is rounded up, so a last, shorter row holds the letters that are left.
+            // For example, 14 code letters with a 4-letter key give 4 rows, the last of 2 letters.
+            for (int j = 0; j < Math.Ceiling(Convert.ToDecimal(code.Length) / key.Length); j++)
             {
                 table1.Add(new List<char>());
-                for (int k = 0; k < key.Length; k++)
+                for (int k = 0; k < key.Length && k + key.Length * j < code.Length; k++)
                 {
                     // Rows are filled in reading order, so row j holds code letters j*len through
                     // j*len+len-1.
@@ -97,6 +96,15 @@ namespace PR04
             Array.Sort(a);
             string b = new string(a);
             List<List<char>> ciphercode = new List<List<char>>();
+            for (int n = 0; n < b.Length; n++)
+            {
+                // Each column is read top to bottom under its key letter; equal key letters take
+                // their columns left to right, so the n-th of them in b is the n-th in the key.
+                int column = Enumerable.Range(0, key.Length).Where(k => key[k] == b[n]).ElementAt(n - b.IndexOf(b[n]));
+                ciphercode.Add(table1.Where(row => column < row.Count).Select(row => row[column]).ToList());
+            }
+
+            Console.WriteLine(string.Concat(ciphercode.SelectMany(x => x)));
 
             Console.ReadLine();
         }

@@ -40,5 +40,17 @@ namespace PR04.Tests
             Assert.Equal("Введите текст для шифрования", lines[0]);
             Assert.Equal(code, lines[1]);
         }
+
+        [Theory]
+        [InlineData("Hello 42", "CAB", "FXXAXDAGXG")]
+        [InlineData("Hello 42", "Cab", "AGXGFXXAXD")]
+        [InlineData("attack at dawn", "ABA", "FGFXFGFXXGDFXDGDFXFGFDFA")]
+        public void KeywordStepPrintsTheCipherText(string text, string key, string cipher)
+        {
+            string[] lines = Run(text, key, "");
+
+            Assert.Equal("Введите ключевое слово: ", lines[2]);
+            Assert.Equal(cipher, lines[3]);
+        }
     }
 }
