@@ -45,16 +45,16 @@ namespace PR04
                 {
                     // Characters that are not in the square, such as spaces or digits, add nothing
                     // to the code.
-                    if (siv[j].Exists(x => x == symbols[i]))
+                    if (siv[j].Exists(x => x == symbols[i] || (x == 'J' && symbols[i] == 'I')))
                     {
                         for (int k = 0; k < 5; k++)
                         {
                             if ((j == 2 && symbols[i] == 'I') || (symbols[i] == 'J'))
                             {
                                 // IJ - Совпадение
-                                if (symbols[i] == siv[j][2])
+                                if (siv[j][k] == 'J')
                                 {
-                                    temp += GetSym(j) + GetSym(2);
+                                    temp += GetSym(j) + GetSym(k);
                                 }
                             }
                             else if (symbols[i] == siv[j][k])

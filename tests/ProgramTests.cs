@@ -33,6 +33,7 @@ namespace PR04.Tests
 
         [Theory]
         [InlineData("Hello 42", "AFAGXXXXDG")]
+        [InlineData("Jim", "FAFAXD")]
         public void SquareStepPrintsTheCode(string text, string code)
         {
             string[] lines = Run(text, "KEY", "");
