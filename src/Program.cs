@@ -11,7 +11,7 @@ namespace PR04
     {
         private static void Main(string[] args)
         {
-            List<List<char>> siv = new List<List<char>>()
+            List<List<char>> square = new List<List<char>>()
             {
                 new List<char>() {'F', 'N', 'H', 'E', 'Q'},
                 new List<char>() { 'R', 'D', 'Z', 'O', 'C' },
@@ -45,19 +45,19 @@ namespace PR04
                 {
                     // Characters that are not in the square, such as spaces or digits, add nothing
                     // to the code.
-                    if (siv[j].Exists(x => x == symbols[i] || (x == 'J' && symbols[i] == 'I')))
+                    if (square[j].Exists(x => x == symbols[i] || (x == 'J' && symbols[i] == 'I')))
                     {
                         for (int k = 0; k < 5; k++)
                         {
                             if ((j == 2 && symbols[i] == 'I') || (symbols[i] == 'J'))
                             {
                                 // IJ - Совпадение
-                                if (siv[j][k] == 'J')
+                                if (square[j][k] == 'J')
                                 {
                                     temp += GetSym(j) + GetSym(k);
                                 }
                             }
-                            else if (symbols[i] == siv[j][k])
+                            else if (symbols[i] == square[j][k])
                             {
                                 // Each letter becomes its row letter followed by its column
                                 // letter. For example, 'N' at row 0, column 1 gives "AD".
