@@ -94,13 +94,14 @@ namespace PR04
             // The sort orders the characters by their code values, so upper case sorts before
             // lower case.
             Array.Sort(a);
-            string b = new string(a);
+            string sortedKey = new string(a);
             List<List<char>> ciphercode = new List<List<char>>();
-            for (int n = 0; n < b.Length; n++)
+            for (int n = 0; n < sortedKey.Length; n++)
             {
                 // Each column is read top to bottom under its key letter; equal key letters take
-                // their columns left to right, so the n-th of them in b is the n-th in the key.
-                int column = Enumerable.Range(0, key.Length).Where(k => key[k] == b[n]).ElementAt(n - b.IndexOf(b[n]));
+                // their columns left to right, so the n-th of them in the sorted key is the n-th in
+                // the key.
+                int column = Enumerable.Range(0, key.Length).Where(k => key[k] == sortedKey[n]).ElementAt(n - sortedKey.IndexOf(sortedKey[n]));
                 ciphercode.Add(table1.Where(row => column < row.Count).Select(row => row[column]).ToList());
             }
 
